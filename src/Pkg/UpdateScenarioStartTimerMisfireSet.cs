@@ -33,10 +33,10 @@ namespace UpdateScenarioStartTimerMisfireSet
 			var schemaManager = userConnection.ProcessSchemaManager;
 			foreach (var processUId in GetProcessUIds(userConnection))
 			{
-				var ProcessSchema = schemaManager.FindInstanceByUId(processUId);
-				if (ProcessSchema != null)
+				var processSchema = schemaManager.FindInstanceByUId(processUId);
+				if (processSchema != null)
 				{
-					SaveDataMethodInfo.Invoke(synchronizer, new[] { ProcessSchema });
+					SaveDataMethodInfo.Invoke(synchronizer, new[] { processSchema });
 				}
 			}
 		}

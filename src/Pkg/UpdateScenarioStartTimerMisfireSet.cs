@@ -54,8 +54,7 @@ namespace UpdateScenarioStartTimerMisfireSet
 					while (dataReader.Read())
 					{
 						string id = dataReader.GetValue(dataReader.GetOrdinal("UId")).ToString();
-						var conditionalId = new Guid(id);
-						processIds.Add(conditionalId);
+						processIds.Add(new Guid(id));
 					}
 				}
 			}
